@@ -30,10 +30,10 @@ namespace TrialRegisterLauncher
 
             string hid = GetVolumeSerialNumber("c");
             string clientVersion = "2.0";
-            string finalTEMPRegVariables = String.Format("http://licensing.example/LicenseManager/TrialInstalledThankYou.aspx?hid={0}&clientVersion={1}", hid, clientVersion);
+            string trialPageUrl = String.Format("http://licensing.example/LicenseManager/TrialInstalledThankYou.aspx?hid={0}&clientVersion={1}", hid, clientVersion);
             // On .NET Framework, Process.Start shell-executes a URL, so it opens in the default
             // browser.
-            Process.Start(finalTEMPRegVariables);
+            Process.Start(trialPageUrl);
         }
 
         public static string GetVolumeSerialNumber(string driveLetter)
